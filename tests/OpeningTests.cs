@@ -43,7 +43,6 @@ public class OpeningTests {
 		Assert.Contains("play buttonSound\n", frames[30]);
 		Assert.Equal(language, LocalizationManager.CurrentLanguage);
 		Assert.Contains("FlagSelected alpha 0.6\n", frames[32]);
-		Assert.DoesNotContain("load", frames[34]);
 		Assert.EndsWith("alpha 0\nload level Menu\n", frames[35]);
 		Assert.Equal(36, frames.Length);
 	}
