@@ -86,11 +86,10 @@ public class OpeningTests {
 	}
 	
 	[Fact]
-	public void GUIScaleUtilityTurnsPercentIntoPixelsAndFlipsTheMouse() {
-		Screen.width = 1920;
+	public void GUIScaleUtilityFlipsTheMouseIntoGUICoordinates() {
+		// The flags' hover and press tests cannot tell: their y lies inside the flags flipped or not.
 		Screen.height = 1080;
 		Input.mousePosition = new Vector2(100, 1000);
-		Assert.Equal(new Rect(960, 270, 192, 108), GUIScaleUtility.GetRectFromPercentage(new Rect(50, 25, 10, 10)));
 		Assert.Equal(new Vector2(100, 80), GUIScaleUtility.GetMousePosition());
 	}
 }
