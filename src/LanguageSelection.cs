@@ -191,7 +191,7 @@ public class LanguageSelection : MonoBehaviour {
 			// be picked; an empty array cannot.
 			audio.clip = buttonSounds[Random.Range(0, buttonSounds.Length)];
 			audio.Play();
-			LocalizationManager.CurrentLanguage = LocalizationManager.Language. Danish;
+			LocalizationManager.CurrentLanguage = LocalizationManager.Language.Danish;
 			// Restarts the clock so the flag fade-out is timed from the moment of the click.
 			startTime = Time.time;
 			state = State.FadeFlagsOut;
